@@ -180,6 +180,8 @@ namespace midetec
 				lExpires.Visible=false;
 			}else{
 				Console.WriteLine("NOT REGISTRED");
+				miBuy.Enabled=true;
+				miAuth.Enabled=true;
 				bool exist=true;
 				string valStart;
 				try{
@@ -227,8 +229,8 @@ namespace midetec
 				}else{
 					Console.WriteLine("NOT !!!!! EXPIRED");
 					// Day is one-based. With 2 elapsed days, nnow is January 3 of year 1, so the
-					// label reads 15-3 = 12 days.
-					expires=Convert.ToString(15-nnow.Day)+" days\nremaining";
+					// label reads 8-3 = 5 of the seven days.
+					expires=Convert.ToString(8-nnow.Day)+" days\nremaining";
 					lExpires.Visible=true;
 					lExpires.Text=expires.ToString();
 				}
@@ -254,6 +256,61 @@ namespace midetec
 				updateProcStart.StartInfo.UseShellExecute=false;
 				updateProcStart.Start();
 			}catch{}
+		}
+
+		public FormMain()
+		{
+			InitializeComponent();
+			imgToolbar=loadImg("imgToolbar");
+			imgToolbar_bkg=loadImg("imgToolbar_bkg");
+			icoImg=loadImg("icoImg");
+			imgUpDnTxt_bkg=loadImg("imgUpDnTxt_bkg");
+			imgUpDnSum_bkg=loadImg("imgUpDnSum_bkg");
+			imgBarTitle_bkg=loadImg("imgBarTitle_bkg");
+			imgBarBot_bkg=loadImg("imgBarBot_bkg");
+			imgAreaRaw=loadImg("imgAreaRaw");
+			img_1=loadImg("img_1");
+			imgBarOver=loadImg("imgBarOver");
+			imgOptStat=loadImg("imgOptStat");
+			imgOptStat_over=loadImg("imgOptStat_over");
+			imgOptStat_down=loadImg("imgOptStat_down");
+			imgOptBut=loadImg("imgOptBut");
+			imgOptBut_over=loadImg("imgOptBut_over");
+			imgOptBut_down=loadImg("imgOptBut_down");
+			imgClose=loadImg("imgClose");
+			imgClose_over=loadImg("imgClose_over");
+			imgClose_down=loadImg("imgClose_down");
+			brushIconDnUp=new TextureBrush(loadImg("texIconDnUp"));
+			brushIconCpu=new TextureBrush(loadImg("texIconCpu"));
+			brushDnUp=new TextureBrush(loadImg("texDnUp"));
+			brushDnUp_bot=new TextureBrush(loadImg("texDnUp_bot"));
+			brush=new SolidBrush(Color.FromArgb(162,255,0));
+			brush1=new SolidBrush(Color.FromArgb(253,169,50));
+			brush2=new SolidBrush(Color.FromArgb(120,170,255));
+			brushB=new SolidBrush(Color.Black);
+			brushW=new SolidBrush(Color.FromArgb(90,255,255,255));
+			brushAr=new SolidBrush(Color.FromArgb(120,255,255,255));
+			brushAUp=new SolidBrush(Color.FromArgb(150,162,255,0));
+			brushADn=new SolidBrush(Color.FromArgb(150,253,169,50));
+			brushACp=new SolidBrush(Color.FromArgb(100,120,170,255));
+			brushAW1=new SolidBrush(Color.White);
+			penr=new Pen(Color.FromArgb(80,255,255,255));
+			font=new Font("Verdana",6f);
+			fontA=new Font("Verdana",6f);
+			prcFF=Process.GetProcessesByName("firefox");
+		}
+
+		/// <summary>
+		/// Loads a skin image from imgPath. libgdiplus does not map the backslashes of the path, so
+		/// the file is opened as a stream, and the image is copied so the stream can be closed.
+		/// </summary>
+		private Bitmap loadImg(string name){
+			System.IO.FileStream fs=new System.IO.FileStream(imgPath+name+".png",System.IO.FileMode.Open,System.IO.FileAccess.Read);
+			Image raw=Image.FromStream(fs);
+			Bitmap img=new Bitmap(raw);
+			raw.Dispose();
+			fs.Close();
+			return img;
 		}
 
 		protected override void Dispose( bool disposing )
@@ -705,13 +762,17 @@ namespace midetec
 			this.ContextMenu=contextMenu1;
 
 			///////////////////////
-			prcIdle=Process.GetProcessById(0);
-			// This seeds the idle baseline so that the first timerPrc tick yields one interval's
-			// worth of idle time, not the total since boot.
-			curIdle=prcIdle.TotalProcessorTime.TotalMilliseconds-stopIdle;
-			stopIdle=prcIdle.TotalProcessorTime.TotalMilliseconds;
-			//////////////////////
-			timerPrc.Enabled=true;
+			// Windows' idle process has no counterpart elsewhere; without it the CPU load stays
+			// unmeasured.
+			try{
+				prcIdle=Process.GetProcessById(0);
+				// This seeds the idle baseline so that the first timerPrc tick yields one interval's
+				// worth of idle time, not the total since boot.
+				curIdle=prcIdle.TotalProcessorTime.TotalMilliseconds-stopIdle;
+				stopIdle=prcIdle.TotalProcessorTime.TotalMilliseconds;
+				//////////////////////
+				timerPrc.Enabled=true;
+			}catch{}
 			TimerCounter.Enabled = true;
 			timer2.Enabled = true;
 			///////////////////////
@@ -1210,6 +1271,14 @@ namespace midetec
 			}
 		}
 
+		private void FormMain_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e){
+			// The offset is taken on the screen, since the picture boxes share this handler.
+			if(e.Button==MouseButtons.Left){
+				mouse_offset=new Point(this.Location.X-Control.MousePosition.X,this.Location.Y-Control.MousePosition.Y);
+				mDown=true;
+			}
+		}
+
 		private void FormMain_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e){
 			mDown=false;
 			bDragTime=false;
@@ -1224,8 +1293,8 @@ namespace midetec
 			if(!expired){
 				bMinimize=bMinimize?false:true;
 				if(bMinimize){
-					// Index 6 is the minimize item. The new label reaches the menu only when
-					// createMenu next runs.
+					// Index 6 is the minimize item. The new label reaches the menu when it next
+					// opens.
 					ContexMenuStrings[6]="10maximize";
 					targetOpacity=0;
 				}else{
@@ -1249,17 +1318,20 @@ namespace midetec
 			try{
 				GraphicsPath gray=new GraphicsPath();
 				if(m){
-					// Index 5 is the more/less item. createMenu applies the label later.
+					// Index 5 is the more/less item. The menu's Popup applies the label.
 					ContexMenuStrings[5]="12less";
 					// The collapsed shape is the top strip with rounded ends. The expanded shape
 					// adds the 202x82 panel below it on the 217x108 form.
 					gray.AddArc(-1,-1,26,26,-90,-180);
 					gray.AddArc(190,-1,27,26,90,-180);
+					// libgdiplus leaves an open figure out of a region, so the strip is closed.
+					gray.CloseFigure();
 					gray.AddRectangle(new Rectangle(7,25,202,82));
 				}else{
 					ContexMenuStrings[5]="13more";
 					gray.AddArc(-1,-1,26,26,-90,-180);
 					gray.AddArc(190,-1,27,26,90,-180);
+					gray.CloseFigure();
 				}
 				this.Region=new Region(gray);
 				gray.Dispose();
@@ -1547,7 +1619,10 @@ namespace midetec
 			if(contextMenu1!=null)contextMenu1.Show(this,new Point(Control.MousePosition.X-this.Location.X-10,Control.MousePosition.Y-this.Location.Y));
 		}
 
-		private void contextMenu1_Popup(object sender, System.EventArgs e){}
+		private void contextMenu1_Popup(object sender, System.EventArgs e){
+			// The toggles rewrite ContexMenuStrings; the labels reach the items here.
+			createMenu();
+		}
 
 		private void menuItem10_Click(object sender, System.EventArgs e){
 
