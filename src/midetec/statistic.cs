@@ -84,6 +84,47 @@ namespace midetec
         Image imgClose;
         Image imgClose_over;
         #endregion
+        /// <summary>
+        /// The sample lists are static and filled by openAdapter, which the options window calls
+        /// before this window exists, so they are made with the class.
+        /// </summary>
+        static statistic()
+        {
+            dlData = new ArrayList();
+            upData = new ArrayList();
+            tsData = new ArrayList();
+            statDlData = new ArrayList();
+            statUpData = new ArrayList();
+            statTsData = new ArrayList();
+        }
+
+        public statistic()
+        {
+            InitializeComponent();
+            CurrentDate = DateTime.Today;
+            legTime = new int[] { 12, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
+            sMonths = new string[] { "Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec" };
+            sMonthsFull = new string[] { "January", "February", "March", "April", "May", "June", "July", "August", "September", "October", "November", "December" };
+            sDays = new string[] { "Sun", "Mon", "Tue", "Wed", "Thu", "Fri", "Sat" };
+            // Bars rise from yOff up to 195 px, below the controls and side figures; the labels
+            // fit under it.
+            xOff = 25;
+            yOff = 325;
+            brushB = new SolidBrush(Color.Black);
+            brushWh = new SolidBrush(Color.White);
+            brushWhA = new SolidBrush(Color.FromArgb(200, 255, 255, 255));
+            penDlLine = new Pen(Color.FromArgb(200, 162, 255, 0));
+            penUpLine = new Pen(Color.FromArgb(200, 253, 169, 50));
+            penWhLine = new Pen(Color.FromArgb(200, 255, 255, 255));
+            verdana8 = new Font("Verdana", 8f);
+            verdana8b = new Font("Verdana", 8f, FontStyle.Bold);
+            verdana6 = new Font("Verdana", 6f);
+            verdana4 = new Font("Verdana", 4f);
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(statistic));
+            imgClose = pbClose.BackgroundImage;
+            imgClose_over = (Image)resources.GetObject("imgClose_over");
+        }
+
         #region METHODS
         /// <summary>
         /// Resets the counters and reloads samples from logs\&lt;adapter name&gt;.nmLog under the
@@ -206,7 +247,7 @@ namespace midetec
                 for (int i = 0; i < 24; i++)
                 {
                     DateTime start = new System.DateTime(CurrentDate.Year, CurrentDate.Month, CurrentDate.Day, i, 0, 0, 0);
-                    DateTime end = new System.DateTime(CurrentDate.Year, CurrentDate.Month, CurrentDate.Day, i, 59, 0, 0);
+                    DateTime end = new System.DateTime(CurrentDate.Year, CurrentDate.Month, CurrentDate.Day, i, 59, 59, 0);
                     Int32 vDl = 0; Int32 vUp = 0;
                     for (int j = 0; j < tsData.Count; j++)
                     {
@@ -404,6 +445,8 @@ namespace midetec
         #region FORM
         private void options_Load(object sender, System.EventArgs e)
         {
+            // The corners follow the window's size as it is laid out.
+            drawReg(ClientSize.Width, ClientSize.Height, 24);
         }
 
         private void pictureBox1_Click(object sender, System.EventArgs e)
@@ -417,6 +460,11 @@ namespace midetec
         }
         #endregion
         #region MAIN FORM
+        private void options_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            mouse_offset = new Point(-e.X, -e.Y);
+        }
+
         private void options_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
         }
@@ -475,6 +523,8 @@ namespace midetec
                 path.AddArc(w - r, 0, r, r, 270, 90);//2
                 path.AddArc(w - r, h - r, r, r, 0, 90);//3
                 path.AddArc(0, h - r, r, r, 90, 90);//4
+                // libgdiplus leaves an open figure out of a region, so the outline is closed.
+                path.CloseFigure();
                 this.Region = new System.Drawing.Region(path);
             }
             catch { }
@@ -525,6 +575,13 @@ namespace midetec
             but_cancelCal.Visible = false;
         }
 
+        private void but_hideCal_Click(object sender, System.EventArgs e)
+        {
+            CurrentDate = cal.SelectionStart;
+            but_cancelCal_Click(sender, e);
+            drawStat();
+        }
+
         private void but_refresh_Click(object sender, System.EventArgs e)
         {
             update();
@@ -532,12 +589,12 @@ namespace midetec
 
         private void pbClose_MouseEnter(object sender, System.EventArgs e)
         {
-            pbClose.BackgroundImage = imgClose;
+            pbClose.BackgroundImage = imgClose_over;
         }
 
         private void pbClose_MouseLeave(object sender, System.EventArgs e)
         {
-            pbClose.BackgroundImage = imgClose_over;
+            pbClose.BackgroundImage = imgClose;
         }
         #endregion
 
