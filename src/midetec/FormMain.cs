@@ -141,7 +141,8 @@ namespace midetec
 
 		public void createImagelist(){
 			Image temp=imgToolbar;
-			imageListToolbar.ColorDepth=System.Windows.Forms.ColorDepth.Depth16Bit;
+			// The list keeps the depth its stream gave it: Mono, which reads every stream as 32 bit,
+			// empties the list when the depth is changed afterwards.
 			for(int i=0;i<imageListToolbar.Images.Count;i++){
 				Image tmpSmallImage=imageListToolbar.Images[i];
 				Graphics gp=Graphics.FromImage(tmpSmallImage);
