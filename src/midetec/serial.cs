@@ -69,7 +69,7 @@ namespace midetec
 			this.Controls.Add(this.tbSerial);
 			this.Controls.Add(this.butOk);
 			this.Controls.Add(this.butClose);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Name = "serial";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
