@@ -23,7 +23,14 @@ namespace midetec.Tests
             catch (ArgumentException) { }
             key = Registry.CurrentUser.CreateSubKey(@"Software\io\on05");
             key.SetValue("sn", "");
+            // A new process starts with the settings' defaults.
             FormMain.expired = false;
+            FormMain.bAutoSpeed = true;
+            FormMain.bLockSpeed = true;
+            FormMain.bCpuUpload = true;
+            FormMain.lineSpeed = 1000;
+            FormMain.upSpeed = 1000;
+            FormMain.refreshSpeed = 2;
         }
 
         [TearDown]

@@ -36,6 +36,7 @@ namespace midetec.Tests
             Popup();
             Item("12less").PerformClick();
             Popup();
+            // Item throws where no item has the text.
             Item("13more");
             Call(main, "notifyIcon1_DoubleClick", this, EventArgs.Empty);
             Popup();

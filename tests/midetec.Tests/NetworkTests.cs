@@ -77,16 +77,27 @@ namespace midetec.Tests
         {
             Start();
             Activate(main);
-            // A fixed line speed scales the bars: half the line speed, twice the bar.
+            // 100 and 50 Kb/s, held still: the monitor's own samples stop.
+            ((System.Timers.Timer)Get(FormMain.monitor, "timer")).Stop();
             Set(FormMain.adapter, "dlSpeed", 102400.0);
+            Set(FormMain.adapter, "upSpeed", 51200.0);
             Set(main, "dnVal", 100.0);
+            Set(main, "upVal", 50.0);
+            FormMain.autoLineSpeed = 1;
+            FormMain.autoUpSpeed = 1;
+            // One scale: upload is measured against the download peak; two: against its own.
+            Call(main, "TimerCounter_Tick", this, EventArgs.Empty);
+            Assert.AreEqual(75, main.valUp, 0.01);
+            ((CheckBox)Get(main.opt, "chkLockSpeed")).Checked = false;
+            Call(main, "TimerCounter_Tick", this, EventArgs.Empty);
+            Assert.AreEqual(150, main.valUp, 0.01);
+            // Fixed line speeds scale the bars.
             ((CheckBox)Get(main.opt, "chkAutoSpeed")).Checked = false;
             ((NumericUpDown)Get(main.opt, "nudLineSpeed")).Value = 200;
+            ((NumericUpDown)Get(main.opt, "nudUpSpeed")).Value = 400;
             Call(main, "TimerCounter_Tick", this, EventArgs.Empty);
-            double bar = main.valDn;
-            ((NumericUpDown)Get(main.opt, "nudLineSpeed")).Value = 100;
-            Call(main, "TimerCounter_Tick", this, EventArgs.Empty);
-            Assert.AreEqual(bar * 2, main.valDn, 0.5);
+            Assert.AreEqual(75, main.valDn, 0.01);
+            Assert.AreEqual(18.75, main.valUp, 0.01);
 
             // Upload in place of CPU brings the upload colour to the second text line.
             ((CheckBox)Get(main.opt, "chkCpuUpload")).Checked = true;
