@@ -179,10 +179,12 @@ namespace midetec
                     // parse are skipped by the empty catch, and negative amounts are stored as 0.
                     string[] wr1 = line.Split(new Char[] { 'd' });
                     string[] wr2 = wr1.GetValue(1).ToString().Split(new Char[] { 'u' });
-                    tsData.Add(Convert.ToInt64(wr1.GetValue(0)));
+                    // All three parse before any list grows, so a bad line leaves them aligned.
+                    long ts = Convert.ToInt64(wr1.GetValue(0));
                     int dl = Convert.ToInt32(wr2.GetValue(0)); if (dl < 0) { dl = 0; }
-                    dlData.Add(dl);
                     int up = Convert.ToInt32(wr2.GetValue(1)); if (up < 0) { up = 0; }
+                    tsData.Add(ts);
+                    dlData.Add(dl);
                     upData.Add(up);
                 }
                 catch { }
@@ -247,14 +249,14 @@ namespace midetec
                 for (int i = 0; i < 24; i++)
                 {
                     DateTime start = new System.DateTime(CurrentDate.Year, CurrentDate.Month, CurrentDate.Day, i, 0, 0, 0);
-                    DateTime end = new System.DateTime(CurrentDate.Year, CurrentDate.Month, CurrentDate.Day, i, 59, 59, 0);
+                    DateTime end = start.AddHours(1);
                     Int32 vDl = 0; Int32 vUp = 0;
                     for (int j = 0; j < tsData.Count; j++)
                     {
                         try
                         {
                             DateTime d = new System.DateTime((long)tsData[j]);
-                            if ((d.Ticks > start.Ticks) && (d.Ticks < end.Ticks))
+                            if ((d.Ticks >= start.Ticks) && (d.Ticks < end.Ticks))
                             {
                                 vDl += (int)dlData[j]; vUp += (int)upData[j];
                             }
@@ -267,7 +269,7 @@ namespace midetec
                     statTsData.Add(legTime[i]);
                 }
                 DateTime d3 = new DateTime(DateTime.Now.Ticks);
-                Console.WriteLine("time needed: " + (d2 - d3));
+                Console.WriteLine("time needed: " + (d3 - d2));
             }
             else if (sID == csMONTH)
             {
@@ -279,14 +281,14 @@ namespace midetec
                 for (int i = 1; i <= System.DateTime.DaysInMonth(CurrentDate.Year, CurrentDate.Month); i++)
                 {
                     DateTime start = new System.DateTime(CurrentDate.Year, CurrentDate.Month, i);
-                    DateTime end = new System.DateTime(CurrentDate.Year, CurrentDate.Month, i, 23, 59, 59, 0);
+                    DateTime end = start.AddDays(1);
                     Int32 vDl = 0; Int32 vUp = 0;
                     for (int j = 0; j < tsData.Count; j++)
                     {
                         try
                         {
                             DateTime d = new System.DateTime((long)tsData[j]);
-                            if ((d.Ticks > start.Ticks) && (d.Ticks < end.Ticks))
+                            if ((d.Ticks >= start.Ticks) && (d.Ticks < end.Ticks))
                             {
                                 vDl += (int)dlData[j]; vUp += (int)upData[j];
                             }
@@ -310,14 +312,14 @@ namespace midetec
                 {
                     Console.WriteLine(i);
                     DateTime start = new System.DateTime(CurrentDate.Year, i + 1, 1);
-                    DateTime end = new System.DateTime(CurrentDate.Year, i + 1, System.DateTime.DaysInMonth(CurrentDate.Year, i + 1), 23, 59, 59, 0);
+                    DateTime end = start.AddMonths(1);
                     Int32 vDl = 0; Int32 vUp = 0;
                     for (int j = 0; j < tsData.Count; j++)
                     {
                         try
                         {
                             DateTime d = new System.DateTime((long)tsData[j]);
-                            if ((d.Ticks > start.Ticks) && (d.Ticks < end.Ticks))
+                            if ((d.Ticks >= start.Ticks) && (d.Ticks < end.Ticks))
                             {
                                 vDl += (int)dlData[j]; vUp += (int)upData[j];
                             }
@@ -357,8 +359,8 @@ namespace midetec
             // Pixels per unit, so the tallest bar is 195 px; max 3900 gives r 0.05.
             float r = 195f / max;
 
-            Pen PenDl = new Pen(new SolidBrush(Color.FromArgb(150, 162, 255, 0)), pWidth);
-            Pen PenUp = new Pen(new SolidBrush(Color.FromArgb(150, 253, 169, 50)), pWidth);
+            Pen PenDl = new Pen(Color.FromArgb(150, 162, 255, 0), pWidth);
+            Pen PenUp = new Pen(Color.FromArgb(150, 253, 169, 50), pWidth);
 
 
             if (statTsData.Count > 0)
@@ -420,6 +422,8 @@ namespace midetec
                 drawTextOut1(g, sDays[Convert.ToInt32(CurrentDate.DayOfWeek)] + ". " + CurrentDate.Day.ToString(), verdana8, brushWhA, new Point(128, 112));
                 #endregion
             }
+            PenDl.Dispose();
+            PenUp.Dispose();
             #endregion
         }
 
@@ -542,6 +546,7 @@ namespace midetec
         private void butRefresh_Click(object sender, System.EventArgs e)
         {
             getStatData();
+            Refresh();
         }
 
         private void rbYear_CheckedChanged(object sender, System.EventArgs e)

@@ -49,7 +49,7 @@ namespace midetec.Tests
         [Test]
         public void LogIsReadBackWithoutBadLinesAndNegativeAmounts()
         {
-            File.WriteAllLines(log, new string[] { "5000d1200u300", "no sample", "6000d-5u7" });
+            File.WriteAllLines(log, new string[] { "5000d1200u300", "no sample", "7000d15", "8000du1", "6000d-5u7" });
             statistic.loadStat(log);
             Assert.AreEqual(new ArrayList { 5000L, 6000L }, List("tsData"));
             Assert.AreEqual(new ArrayList { 1200, 0 }, List("dlData"));
@@ -70,15 +70,19 @@ namespace midetec.Tests
                 day.AddHours(10).AddMinutes(59).AddSeconds(30).Ticks + "d100u1",
                 day.AddHours(11).AddSeconds(30).Ticks + "d50u2",
                 day.AddDays(5).AddHours(1).Ticks + "d7u3",
-                day.AddMonths(-1).Ticks + "d9u4" });
+                day.AddMonths(-1).Ticks + "d9u4",
+                day.AddDays(1).AddTicks(-5000000).Ticks + "d20u5",
+                day.AddDays(-9).Ticks + "d30u6" });
             statistic.loadStat(log);
             statistic.CurrentDate = day;
 
             Check("rbDay", 24, 10, 100);
             Assert.AreEqual(50, List("statDlData")[11]);
-            Check("rbMonth", 31, 9, 150);
+            Assert.AreEqual(20, List("statDlData")[23]);
+            Check("rbMonth", 31, 9, 170);
             Assert.AreEqual(7, List("statDlData")[14]);
-            Check("rbYear", 12, 2, 157);
+            Assert.AreEqual(30, List("statDlData")[0]);
+            Check("rbYear", 12, 2, 207);
             Assert.AreEqual(9, List("statDlData")[1]);
             Assert.AreEqual("March", List("statTsData")[2]);
         }
