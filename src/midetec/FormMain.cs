@@ -727,7 +727,7 @@ namespace midetec
 
 			// regestry - objects >>
 			try{
-				RegistryKey rkA=Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("io").OpenSubKey("on05",false);
+				RegistryKey rkA=settingsKey;
 				// titleDsp -1 selects bars and 0 to 2 select an area mode. If the value is missing
 				// or not an int, the catch stores 0 and the defaults stay in place, which is area
 				// mode 0.
@@ -739,7 +739,7 @@ namespace midetec
 					chkTitleDsp(false);
 				}
 			}catch{
-				RegistryKey rkA=Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("io").OpenSubKey("on05",true);
+				RegistryKey rkA=settingsKey;
 				rkA.SetValue("titleDsp",0);
 			}
 			/////////////////////////
@@ -1252,7 +1252,7 @@ namespace midetec
 				if(prcFF.Length>0){
 					if(cCur.Y>ffLoc.Y-6 && cCur.Y<ffLoc.Y+6){
 						if(cCur.X+SizeX>ffLoc.X-6 && cCur.X+SizeX<ffLoc.X+6){
-							cCur=new Point((ffLoc.X-ffSizeX),(ffLoc.Y));
+							cCur=new Point((ffLoc.X-SizeX),(ffLoc.Y));
 							iDock=2;
 						}
 						if(cCur.X>ffLoc.X+ffSizeX-6 && cCur.X<ffLoc.X+ffSizeX+6){
@@ -1525,27 +1525,27 @@ namespace midetec
 			chkTitleDsp(false);
 			// The values written here are the ones FormMain_Load reads back: 0 to 2 select an area
 			// mode, and -1 selects bars.
-			RegistryKey rkA=Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("io").OpenSubKey("on05",true);
+			RegistryKey rkA=settingsKey;
 			rkA.SetValue("titleDsp",0);
 		}
 
 		private void miTitleArea1_Click(object sender, System.EventArgs e){
 			areaMode=1;
 			chkTitleDsp(false);
-			RegistryKey rkA=Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("io").OpenSubKey("on05",true);
+			RegistryKey rkA=settingsKey;
 			rkA.SetValue("titleDsp",1);
 		}
 
 		private void miTitleArea2_Click(object sender, System.EventArgs e){
 			areaMode=2;
 			chkTitleDsp(false);
-			RegistryKey rkA=Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("io").OpenSubKey("on05",true);
+			RegistryKey rkA=settingsKey;
 			rkA.SetValue("titleDsp",2);
 		}
 
 		private void miTitleBars_Click(object sender, System.EventArgs e){
 			chkTitleDsp(true);
-			RegistryKey rkA=Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("io").OpenSubKey("on05",true);
+			RegistryKey rkA=settingsKey;
 			rkA.SetValue("titleDsp",-1);
 		}
 
