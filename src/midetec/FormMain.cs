@@ -140,7 +140,6 @@ namespace midetec
 		}
 
 		public void createImagelist(){
-			Image temp=imgToolbar;
 			// The list keeps the depth its stream gave it: Mono, which reads every stream as 32 bit,
 			// empties the list when the depth is changed afterwards.
 			for(int i=0;i<imageListToolbar.Images.Count;i++){
@@ -152,7 +151,7 @@ namespace midetec
 				gp.DrawImageUnscaled(imgToolbar_bkg,0,0);
 				// Tile i is taken from the toolbar strip at x = i*25. Only the part that fits the
 				// 25x20 image is kept.
-				gp.DrawImage(temp,0,0,new Rectangle(i*25,0,25+i*25,20),System.Drawing.GraphicsUnit.Pixel);
+				gp.DrawImage(imgToolbar,0,0,new Rectangle(i*25,0,25+i*25,20),System.Drawing.GraphicsUnit.Pixel);
 				imageListToolbar.Images[i]=tmpSmallImage;
 				gp.Dispose();
 				tmpSmallImage.Dispose();
@@ -727,11 +726,10 @@ namespace midetec
 
 			// regestry - objects >>
 			try{
-				RegistryKey rkA=settingsKey;
 				// titleDsp -1 selects bars and 0 to 2 select an area mode. If the value is missing
 				// or not an int, the catch stores 0 and the defaults stay in place, which is area
 				// mode 0.
-				int tDisp=(int)rkA.GetValue("titleDsp");
+				int tDisp=(int)settingsKey.GetValue("titleDsp");
 				if(tDisp==-1){
 					chkTitleDsp(true);
 				}else{
@@ -739,8 +737,7 @@ namespace midetec
 					chkTitleDsp(false);
 				}
 			}catch{
-				RegistryKey rkA=settingsKey;
-				rkA.SetValue("titleDsp",0);
+				settingsKey.SetValue("titleDsp",0);
 			}
 			/////////////////////////
 			advMenu=new Utility.AdvMenu.AdvMenu();
@@ -846,15 +843,15 @@ namespace midetec
 					}
 					// Full scale maps to 150. The bars are drawn that many pixels wide in a
 					// 140-pixel box, and the area graph divides by 8 for its 20-pixel height.
-					valDn=(double)((dnVal/autoLineSpeed*100)*1.5);
+					valDn=(dnVal/autoLineSpeed*100)*1.5;
 					if(bLockSpeed){
-						valUp=(double)((upVal/autoLineSpeed*100)*1.5);
+						valUp=(upVal/autoLineSpeed*100)*1.5;
 					}else{
-						valUp=(double)((upVal/autoUpSpeed*100)*1.5);
+						valUp=(upVal/autoUpSpeed*100)*1.5;
 					}
 				}else{
-					valDn=(double)((dnVal/lineSpeed*100)*1.5);
-					valUp=(double)((upVal/upSpeed*100)*1.5);
+					valDn=(dnVal/lineSpeed*100)*1.5;
+					valUp=(upVal/upSpeed*100)*1.5;
 				}
 			}
 			/////////////////////////////////
@@ -862,8 +859,8 @@ namespace midetec
 			// PID 0's processor time sums idle time over all cores, so one interval's delta can
 			// exceed the interval length. Capping at 500 ms for the 500 ms timer keeps
 			// 100-iCurIdle*0.2 at 0% or above.
-			if(iCurIdle>100*(timerPrc.Interval/100.0)){
-				iCurIdle=100*(timerPrc.Interval/100.0);
+			if(iCurIdle>timerPrc.Interval){
+				iCurIdle=timerPrc.Interval;
 			}
 			draw();
 		}
@@ -958,8 +955,8 @@ namespace midetec
 				notifyIcon1.Text = "d:"+string.Format("{0:n}",adapter.DownloadSpeedKbps)+" | u:"+string.Format("{0:n}",adapter.UploadSpeedKbps);
 				// Adds rate times tick length. At 800 kbps with refreshSpeed 2 that is 800/2/4 =
 				// 100 per 125 ms tick. drawText shows the sum divided by 1000.
-				valDnSum+=adapter.DownloadSpeedKbps/2.0/(double)speed;
-				valUpSum+=adapter.UploadSpeedKbps/2.0/(double)speed;
+				valDnSum+=adapter.DownloadSpeedKbps/2.0/speed;
+				valUpSum+=adapter.UploadSpeedKbps/2.0/speed;
 			}
 			if(bmp!=null)bmp.Dispose();
 			bmp=new Bitmap(16,16);
@@ -975,8 +972,7 @@ namespace midetec
 			// GetHicon allocates a native handle that Icon.FromHandle does not take ownership of,
 			// so it is released here by hand.
 			System.IntPtr icH=bmp.GetHicon();
-			System.Drawing.Icon tmpIcon = System.Drawing.Icon.FromHandle(icH);
-			notifyIcon1.Icon = tmpIcon;
+			notifyIcon1.Icon = System.Drawing.Icon.FromHandle(icH);
 			DestroyIcon(icH);
 			tmpG.Dispose();
 		}
@@ -1167,7 +1163,7 @@ namespace midetec
 				}
 				// This maps 0..135 onto 0..200 history steps. timeScale 100 gives 148. The clamp
 				// keeps at least 4 and at most 400 source pixels.
-				timeScale1=(int)(((float)timeScale/(float)135)*200);
+				timeScale1=(int)((float)timeScale/135*200);
 				if(timeScale1>200)timeScale1=200;
 				if(timeScale1<2)timeScale1=2;
 				gArea.FillRectangle(brushAr,timeScale,0,135-timeScale,3);
@@ -1525,28 +1521,24 @@ namespace midetec
 			chkTitleDsp(false);
 			// The values written here are the ones FormMain_Load reads back: 0 to 2 select an area
 			// mode, and -1 selects bars.
-			RegistryKey rkA=settingsKey;
-			rkA.SetValue("titleDsp",0);
+			settingsKey.SetValue("titleDsp",0);
 		}
 
 		private void miTitleArea1_Click(object sender, System.EventArgs e){
 			areaMode=1;
 			chkTitleDsp(false);
-			RegistryKey rkA=settingsKey;
-			rkA.SetValue("titleDsp",1);
+			settingsKey.SetValue("titleDsp",1);
 		}
 
 		private void miTitleArea2_Click(object sender, System.EventArgs e){
 			areaMode=2;
 			chkTitleDsp(false);
-			RegistryKey rkA=settingsKey;
-			rkA.SetValue("titleDsp",2);
+			settingsKey.SetValue("titleDsp",2);
 		}
 
 		private void miTitleBars_Click(object sender, System.EventArgs e){
 			chkTitleDsp(true);
-			RegistryKey rkA=settingsKey;
-			rkA.SetValue("titleDsp",-1);
+			settingsKey.SetValue("titleDsp",-1);
 		}
 
 		private void pbOptions_MouseLeave(object sender, System.EventArgs e){
