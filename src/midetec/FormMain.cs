@@ -938,7 +938,7 @@ namespace midetec
 			// and 4, so 1/(2*speed) is the interval in seconds.
 			if(refreshSpeed==0){
 				if(timer2.Interval!=500)timer2.Interval=500;
-				if(TimerCounter.Interval!=80)TimerCounter.Interval=60;
+				if(TimerCounter.Interval!=60)TimerCounter.Interval=60;
 			}
 			if(refreshSpeed==1){
 				if(timer2.Interval!=250)timer2.Interval=250;
@@ -947,7 +947,7 @@ namespace midetec
 			}
 			if(refreshSpeed==2){
 				if(timer2.Interval!=125)timer2.Interval=125;
-				if(TimerCounter.Interval!=30)TimerCounter.Interval=40;
+				if(TimerCounter.Interval!=40)TimerCounter.Interval=40;
 				speed=4;
 			}
 			if(adapter != null){
