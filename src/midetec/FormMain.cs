@@ -290,8 +290,8 @@ namespace midetec
 			brushB=new SolidBrush(Color.Black);
 			brushW=new SolidBrush(Color.FromArgb(90,255,255,255));
 			brushAr=new SolidBrush(Color.FromArgb(120,255,255,255));
-			brushAUp=new SolidBrush(Color.FromArgb(150,162,255,0));
-			brushADn=new SolidBrush(Color.FromArgb(150,253,169,50));
+			brushAUp=new SolidBrush(Color.FromArgb(150,253,169,50));
+			brushADn=new SolidBrush(Color.FromArgb(150,162,255,0));
 			brushACp=new SolidBrush(Color.FromArgb(100,120,170,255));
 			brushAW1=new SolidBrush(Color.White);
 			penr=new Pen(Color.FromArgb(80,255,255,255));
@@ -497,7 +497,7 @@ namespace midetec
 			// 
 			this.miForum.Index = 11;
 			this.miForum.Text = "00forum (report bugs, post ideas, ...)";
-			this.miForum.Click += new System.EventHandler(this.menuItem10_Click);
+			this.miForum.Click += new System.EventHandler(this.miForum_Click);
 			// 
 			// miWeb
 			// 
@@ -1103,8 +1103,8 @@ namespace midetec
 				// Newest samples go into the four-pixel column at x 396 on every frame.
 				gArea.DrawImageUnscaled(img_1,396 ,0);
 				gArea.FillRectangle(brushACp ,396 ,(float)(20-(100-iCurIdle*0.2)*0.2),4 ,(float)((100-iCurIdle*0.2)*0.2));
-				gArea.FillRectangle(brushAUp ,396 ,(float)(20-valDn/8) ,4 ,(float)valDn/8);
-				gArea.FillRectangle(brushADn ,396 ,(float)(20-valUp/8) ,4 ,(float)valUp/8);
+				gArea.FillRectangle(brushADn ,396 ,(float)(20-valDn/8) ,4 ,(float)valDn/8);
+				gArea.FillRectangle(brushAUp ,396 ,(float)(20-valUp/8) ,4 ,(float)valUp/8);
 				if(imgAreaRaw!=null)imgAreaRaw.Dispose();
 				// The history is kept before the overlays below are drawn onto the visible copy,
 				// so the hint text and time bar never enter the history.
@@ -1313,25 +1313,25 @@ namespace midetec
 		
 		private void drawReg(bool m){
 			try{
-				GraphicsPath gray=new GraphicsPath();
+				GraphicsPath path=new GraphicsPath();
 				if(m){
 					// Index 5 is the more/less item. The menu's Popup applies the label.
 					ContexMenuStrings[5]="12less";
 					// The collapsed shape is the top strip with rounded ends. The expanded shape
 					// adds the 202x82 panel below it on the 217x108 form.
-					gray.AddArc(-1,-1,26,26,-90,-180);
-					gray.AddArc(190,-1,27,26,90,-180);
+					path.AddArc(-1,-1,26,26,-90,-180);
+					path.AddArc(190,-1,27,26,90,-180);
 					// libgdiplus leaves an open figure out of a region, so the strip is closed.
-					gray.CloseFigure();
-					gray.AddRectangle(new Rectangle(7,25,202,82));
+					path.CloseFigure();
+					path.AddRectangle(new Rectangle(7,25,202,82));
 				}else{
 					ContexMenuStrings[5]="13more";
-					gray.AddArc(-1,-1,26,26,-90,-180);
-					gray.AddArc(190,-1,27,26,90,-180);
-					gray.CloseFigure();
+					path.AddArc(-1,-1,26,26,-90,-180);
+					path.AddArc(190,-1,27,26,90,-180);
+					path.CloseFigure();
 				}
-				this.Region=new Region(gray);
-				gray.Dispose();
+				this.Region=new Region(path);
+				path.Dispose();
 			}catch{}
 		}
 		private void FormMain_DoubleClick(object sender, System.EventArgs e){
@@ -1617,7 +1617,7 @@ namespace midetec
 			createMenu();
 		}
 
-		private void menuItem10_Click(object sender, System.EventArgs e){
+		private void miForum_Click(object sender, System.EventArgs e){
 
 		}
 
