@@ -69,7 +69,7 @@ namespace midetec
             this.pbClose.Size = new System.Drawing.Size(21, 14);
             this.pbClose.TabIndex = 11;
             this.pbClose.TabStop = false;
-            this.pbClose.Click += new System.EventHandler(this.pictureBox1_Click);
+            this.pbClose.Click += new System.EventHandler(this.pbClose_Click);
             this.pbClose.MouseEnter += new System.EventHandler(this.pbClose_MouseEnter);
             this.pbClose.MouseLeave += new System.EventHandler(this.pbClose_MouseLeave);
             // 
@@ -205,15 +205,15 @@ namespace midetec
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.Text = "statistic";
             this.TopMost = true;
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.options_MouseDown);
-            this.Load += new System.EventHandler(this.options_Load);
-            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.options_MouseUp);
-            this.Activated += new System.EventHandler(this.options_Activated);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.statistic_MouseDown);
+            this.Load += new System.EventHandler(this.statistic_Load);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.statistic_MouseUp);
+            this.Activated += new System.EventHandler(this.statistic_Activated);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.statistic_Paint);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.options_MouseMove);
-            this.Leave += new System.EventHandler(this.options_Deactivate);
-            this.Enter += new System.EventHandler(this.options_Activated);
-            this.Deactivate += new System.EventHandler(this.options_Deactivate);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.statistic_MouseMove);
+            this.Leave += new System.EventHandler(this.statistic_Deactivate);
+            this.Enter += new System.EventHandler(this.statistic_Activated);
+            this.Deactivate += new System.EventHandler(this.statistic_Deactivate);
             this.ResumeLayout(false);
 
         }

@@ -447,13 +447,13 @@ namespace midetec
         #endregion
         #region FORM EVENTS
         #region FORM
-        private void options_Load(object sender, System.EventArgs e)
+        private void statistic_Load(object sender, System.EventArgs e)
         {
             // The corners follow the window's size as it is laid out.
             drawReg(ClientSize.Width, ClientSize.Height, 24);
         }
 
-        private void pictureBox1_Click(object sender, System.EventArgs e)
+        private void pbClose_Click(object sender, System.EventArgs e)
         {
             this.Hide();
         }
@@ -464,19 +464,19 @@ namespace midetec
         }
         #endregion
         #region MAIN FORM
-        private void options_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void statistic_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             mouse_offset = new Point(-e.X, -e.Y);
         }
 
-        private void options_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void statistic_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
         }
 
-        private void options_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void statistic_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             // Dragging with the left button moves the window to the cursor plus mouse_offset.
-            if (e.Button.ToString() == "Left")
+            if (e.Button == MouseButtons.Left)
             {
 
                 Point mousePos = Control.MousePosition;
@@ -488,13 +488,13 @@ namespace midetec
         /// <summary>
         /// Also wired to Enter, and each call appends a log sample, not only the minute timer.
         /// </summary>
-        private void options_Activated(object sender, System.EventArgs e)
+        private void statistic_Activated(object sender, System.EventArgs e)
         {
             update();
             targetOpacity = 1;
         }
 
-        private void options_Deactivate(object sender, System.EventArgs e)
+        private void statistic_Deactivate(object sender, System.EventArgs e)
         {
             targetOpacity = 0.6;
         }
