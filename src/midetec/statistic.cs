@@ -178,11 +178,11 @@ namespace midetec
                     // amount; "5000d1200u300" gives ts 5000, dl 1200, up 300. Lines that fail to
                     // parse are skipped by the empty catch, and negative amounts are stored as 0.
                     string[] wr1 = line.Split(new Char[] { 'd' });
-                    string[] wr2 = wr1.GetValue(1).ToString().Split(new Char[] { 'u' });
+                    string[] wr2 = wr1[1].Split(new Char[] { 'u' });
                     // All three parse before any list grows, so a bad line leaves them aligned.
-                    long ts = Convert.ToInt64(wr1.GetValue(0));
-                    int dl = Convert.ToInt32(wr2.GetValue(0)); if (dl < 0) { dl = 0; }
-                    int up = Convert.ToInt32(wr2.GetValue(1)); if (up < 0) { up = 0; }
+                    long ts = Convert.ToInt64(wr1[0]);
+                    int dl = Convert.ToInt32(wr2[0]); if (dl < 0) { dl = 0; }
+                    int up = Convert.ToInt32(wr2[1]); if (up < 0) { up = 0; }
                     tsData.Add(ts);
                     dlData.Add(dl);
                     upData.Add(up);
@@ -245,7 +245,7 @@ namespace midetec
                 xWidth = 16;
                 pWidth = 15;
 
-                DateTime d2 = new DateTime(DateTime.Now.Ticks);
+                DateTime d2 = DateTime.Now;
                 for (int i = 0; i < 24; i++)
                 {
                     DateTime start = new System.DateTime(CurrentDate.Year, CurrentDate.Month, CurrentDate.Day, i, 0, 0, 0);
@@ -268,7 +268,7 @@ namespace midetec
                     // legTime must hold at least 24 labels.
                     statTsData.Add(legTime[i]);
                 }
-                DateTime d3 = new DateTime(DateTime.Now.Ticks);
+                DateTime d3 = DateTime.Now;
                 Console.WriteLine("time needed: " + (d3 - d2));
             }
             else if (sID == csMONTH)
