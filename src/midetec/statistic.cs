@@ -365,7 +365,7 @@ namespace midetec
 
             if (statTsData.Count > 0)
             {
-                int sDl = 0; int sUp = 0; int pos = 0;
+                int sDl = 0; int sUp = 0; int sAll = 0;
                 int yPos = 8;
                 for (int i = 0; i < statTsData.Count; i++)
                 {
@@ -393,26 +393,26 @@ namespace midetec
                 }
                 // Averages use integer division over the bucket count; 1000 over 24 buckets gives
                 // 41.
-                int a1 = sDl / statTsData.Count; int a2 = sUp / statTsData.Count;
+                int avDl = sDl / statTsData.Count; int avUp = sUp / statTsData.Count;
                 int av = (sDl + sUp) / statTsData.Count;
-                g.DrawLine(penDlLine, 10, yOff - a1 * r, 410, yOff - a1 * r);
-                g.DrawLine(penUpLine, 10, yOff - a2 * r, 410, yOff - a2 * r);
+                g.DrawLine(penDlLine, 10, yOff - avDl * r, 410, yOff - avDl * r);
+                g.DrawLine(penUpLine, 10, yOff - avUp * r, 410, yOff - avUp * r);
                 g.DrawLine(penWhLine, 10, yOff - av * r, 410, yOff - av * r);
                 // Amounts are divided by 1000 for the MB text, so 2500 shows as 2.50 MB. The peak
                 // label sits over the bar of maxID.
                 drawTextOut(g, string.Format("{0:n} MB", (float)max / 1000), verdana8b, brushWhA, new Point(xOff + maxID * xWidth + xWidth / 2, yOff - 198));
-                pos = sDl + sUp;
+                sAll = sDl + sUp;
                 #endregion
                 #region SIDE TEXT TOP
                 // Side values are stacked 18 px apart, starting at y 22.
-                int w = 18;
-                int h = 4;
-                drawTextOut1(g, string.Format("{0:n} MB", (float)sDl / 1000), verdana8, brushWhA, new Point(347, h + w));
-                drawTextOut1(g, string.Format("{0:n} MB", (float)sUp / 1000), verdana8, brushWhA, new Point(347, h + w * 2));
-                drawTextOut1(g, string.Format("{0:n} MB", (float)pos / 1000), verdana8, brushWhA, new Point(347, h + w * 3));
-                drawTextOut1(g, string.Format("{0:n} MB", (float)a1 / 1000), verdana8, brushWhA, new Point(347, h + w * 4));
-                drawTextOut1(g, string.Format("{0:n} MB", (float)a2 / 1000), verdana8, brushWhA, new Point(347, h + w * 5));
-                drawTextOut1(g, string.Format("{0:n} MB", (float)av / 1000), verdana8, brushWhA, new Point(347, h + w * 6));
+                int yStep = 18;
+                int yTop = 4;
+                drawTextOut1(g, string.Format("{0:n} MB", (float)sDl / 1000), verdana8, brushWhA, new Point(347, yTop + yStep));
+                drawTextOut1(g, string.Format("{0:n} MB", (float)sUp / 1000), verdana8, brushWhA, new Point(347, yTop + yStep * 2));
+                drawTextOut1(g, string.Format("{0:n} MB", (float)sAll / 1000), verdana8, brushWhA, new Point(347, yTop + yStep * 3));
+                drawTextOut1(g, string.Format("{0:n} MB", (float)avDl / 1000), verdana8, brushWhA, new Point(347, yTop + yStep * 4));
+                drawTextOut1(g, string.Format("{0:n} MB", (float)avUp / 1000), verdana8, brushWhA, new Point(347, yTop + yStep * 5));
+                drawTextOut1(g, string.Format("{0:n} MB", (float)av / 1000), verdana8, brushWhA, new Point(347, yTop + yStep * 6));
                 #endregion
                 #region SIDE TEXT BOTTOM
                 drawTextOut1(g, CurrentDate.Year.ToString(), verdana8, brushWhA, new Point(133, 77));
